@@ -1,0 +1,13 @@
+/// <summary>
+/// Id strings match the literals passed to UnlockAchievement in gameManager.
+/// </summary>
+public static class GPGSIds
+{
+    public const string
+    achievement_master = "ACHIEVEMENT_MASTER_ID",
+    achievement_advanced = "ACHIEVEMENT_ADVANCED_ID",
+    achievement_skilled = "ACHIEVEMENT_SKILLED_ID",
+    leaderboard_ant_smasher_score = "LEADERBOARD_ANT_SMASHER_SCORE_ID",
+    achievement_expert = "ACHIEVEMENT_EXPERT_ID",
+    achievement_proficient = "ACHIEVEMENT_PROFICIENT_ID";
+}
