@@ -86,8 +86,8 @@ public class HomeUI : MonoBehaviour
 	}
 	public void resetScore()
 	{
-		// Only the "high" key is removed. Any later read of it falls back to its default.
-		PlayerPrefs.DeleteKey("high");
+		// Removes the stored best score ("LevelC"), so the next round's score becomes the best.
+		PlayerPrefs.DeleteKey("LevelC");
 		AndroidNativePlugin.ShowToastMessage ("HighScore Board has been Reset", ToastTimeLength.Long);
 	}
 	public void gotoMenu()
