@@ -6,9 +6,6 @@ using Xunit;
 /// <summary>The rules that the jobs rest on.</summary>
 public class RuleTests : Session
 {
-    static GameObject Tagged(GameObject root, string tag) =>
-        root.tag == tag ? root : root.transform.Children().First(g => g.tag == tag);
-
     [Fact]
     public void EachTagScoresItsPointsAndTurnsItsDeathEffect()
     {
@@ -106,12 +103,12 @@ public class RuleTests : Session
     {
         var prefabSpeed = new Dictionary<string, float> { ["Ant1"] = 1.5f, ["Ant2"] = 1.8f, ["Ant3"] = 2.1f, ["AntWithBee"] = 1.5f, ["AntWithFly"] = 1.5f };
         ToRound();
+        lowerScreenCollder.health = 99; // so that the round runs on
         GameObject last = null;
         float carried = 1.5f;
         int carriedOver = 0;
         for (int frame = 0; frame < 60 * 40 && carriedOver < 3; frame++)
         {
-            lowerScreenCollder.health = 3; // so that the round runs on
             Run("wait 0.0167");
             if (antSpawner.go == null || ReferenceEquals(antSpawner.go, last)) continue;
             last = antSpawner.go;
@@ -125,10 +122,26 @@ public class RuleTests : Session
         }
         Assert.Equal(3, carriedOver);
     }
-}
 
-static class TransformChildren
-{
-    public static IEnumerable<GameObject> Children(this Transform t) =>
-        EngineHost.SceneObjects.Where(g => ReferenceEquals(g.transform.parent, t));
+    [Fact]
+    public void LoneInsectsLeaveRidersFallAndGroupsGo()
+    {
+        ToRound();
+        lowerScreenCollder.health = 99; // so that the round runs on
+        GameObject bee = Spawn("Bee", -2, 4), group = Spawn("LeftGroup2", 0, 2), lateGroup = Spawn("RightGroup2", 0, 10);
+        GameObject withFly = Spawn("AntWithFly", 2, 3), fly = Tagged(withFly, "moscas");
+        Tap(Tagged(group, "Ant3Left"));
+        Assert.True(group == null);
+        Tagged(withFly, "Ant1").transform.position = new Vector3(2, -4.9f, 0);
+        Run("wait 0.05");
+        float fell = fly.transform.position.y - withFly.transform.position.y;
+        Run("wait 0.5");
+        Assert.Equal(-1.5, fly.transform.position.y - withFly.transform.position.y - fell, 1);
+        Run("wait 4.5");
+        Assert.True(bee == null);
+        Run("wait 12.5");
+        Assert.False(lateGroup == null);
+        Run("wait 0.5");
+        Assert.True(lateGroup == null);
+    }
 }

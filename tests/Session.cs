@@ -48,6 +48,9 @@ public abstract class Session : IDisposable
         return (GameObject)UnityEngine.Object.Instantiate(original, new Vector3(x, y, 0), Quaternion.identity);
     }
 
+    protected static GameObject Tagged(GameObject root, string tag) =>
+        root.tag == tag ? root : EngineHost.SceneObjects.First(g => g.tag == tag && ReferenceEquals(g.transform.parent, root.transform));
+
     protected static void Tap(GameObject insect)
     {
         Vector3 p = Camera.main.WorldToScreenPoint(insect.transform.position);
