@@ -144,6 +144,7 @@ public class HomeUI : MonoBehaviour
 		if (www.error != null) {
 
 		}
+		www.Dispose ();
 		yield return new WaitForSeconds(3f);
 		PlayerPrefs.SetInt ("GoogleSignIn", 0);
 		Googlewait.SetActive(false);

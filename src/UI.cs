@@ -30,10 +30,9 @@ public class UI : MonoBehaviour
 
 	void  Update ()
 	{
-		// Escape only restores the time scale. The spawners, pause text and button sprite stay the
-		// way pause() set them.
+		// Escape resumes as the pause button does: spawners, pause text, button sprite and time scale.
 		if (Time.timeScale == 0 && Input.GetKey (KeyCode.Escape)) {
-			Time.timeScale = 1;
+			pause ();
 		}
 	}
 	public void replay()

@@ -71,8 +71,9 @@ public class antSpawner : MonoBehaviour {
 	string overSec;
 	IEnumerator Spawn()
 	{
+		float startFrameTime = Time.deltaTime;
 		yield return new WaitForSeconds (0.2f);
-		Delaytimer = Delaytimer - Time.deltaTime;
+		Delaytimer = Delaytimer - startFrameTime;
 		if (Delaytimer <= 0) 
 		{
 			Vector3 temppos =new Vector3 (UnityEngine.Random.Range(-2.1f,2.1f),transform.position.y,transform.position.z);

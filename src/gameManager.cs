@@ -410,29 +410,29 @@ public class gameManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Exact matches only. A 5 or 10 point kill can jump past 500, 1000 and so on, and then that
-    /// achievement is not unlocked.
+    /// A kill adds at most 10 points, so the kill that passes 500, 1000 and so on leaves the score
+    /// less than 10 above it.
     /// </summary>
     private void CheckAchievement(int level)
     {
         Debug.Log("Current:" + level);
-        if (level == 500)
+        if (level >= 500 && level < 510)
         {
             GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_SKILLED_ID");
         }
-        else if (level == 1000)
+        else if (level >= 1000 && level < 1010)
         {
             GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_PROFICIENT_ID");
         }
-        else if (level == 1500)
+        else if (level >= 1500 && level < 1510)
         {
             GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_ADVANCED_ID");
         }
-        else if (level == 2000)
+        else if (level >= 2000 && level < 2010)
         {
             GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_EXPERT_ID");
         }
-        else if (level == 2500)
+        else if (level >= 2500 && level < 2510)
         {
             GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_MASTER_ID");
         }

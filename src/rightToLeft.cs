@@ -46,8 +46,9 @@ public class rightToLeft : MonoBehaviour {
 
 	IEnumerator Spawn()
 	{
+		float startFrameTime = Time.deltaTime;
 		yield return new WaitForSeconds (0.2f);
-		Delaytimer = Delaytimer - Time.deltaTime;
+		Delaytimer = Delaytimer - startFrameTime;
 		if (Delaytimer <= 0) 
 		{
 			Vector3 temppos =new Vector3 (transform.position.x,Random.Range(4,-2.8f),transform.position.z);

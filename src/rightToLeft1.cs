@@ -36,15 +36,16 @@ public class rightToLeft1 : MonoBehaviour {
 			speed = speed1;
 		}
 
-		// Started every frame. Each instance waits 0.2 s and then subtracts one frame's deltaTime
+		// Started every frame. Each instance waits 0.2 s and then subtracts its first frame's deltaTime
 		// from the timer.
 		StartCoroutine (Spawn());
 	}
 
 	IEnumerator Spawn()
 	{
+		float startFrameTime = Time.deltaTime;
 		yield return new WaitForSeconds (0.2f);
-		Delaytimer = Delaytimer - Time.deltaTime;
+		Delaytimer = Delaytimer - startFrameTime;
 		if (Delaytimer <= 0) 
 		{
 			Vector3 temppos =new Vector3 (transform.position.x,Random.Range(4,-2.8f),transform.position.z);

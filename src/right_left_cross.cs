@@ -48,9 +48,10 @@ public class right_left_cross : MonoBehaviour {
     }
     IEnumerator Spawn()
     {
+        float startFrameTime = Time.deltaTime;
 
         yield return new WaitForSeconds(0.2f);
-        Delaytimer -= Time.deltaTime;
+        Delaytimer -= startFrameTime;
         if (Delaytimer <= 0)
         {
             // Height is drawn between -2.8 and 4; the reversed order of the bounds makes no

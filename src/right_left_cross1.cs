@@ -46,9 +46,10 @@ public class right_left_cross1 : MonoBehaviour {
     }
     IEnumerator Spawn()
     {
+        float startFrameTime = Time.deltaTime;
 
         yield return new WaitForSeconds(0.2f);
-        Delaytimer -= Time.deltaTime;
+        Delaytimer -= startFrameTime;
         if (Delaytimer <= 0)
         {
             // Random height between -2.8 and 4 at this spawner's x.

@@ -232,6 +232,11 @@ public class JobTests : Session
         Assert.Equal("pause", Find("Pause").GetComponent<UnityEngine.UI.Image>().overrideSprite.name);
         Run("wait 0.1");
         Assert.True(ant.transform.position.y < y);
+        LoseAllLives();
+        Run("press Pause", "back");
+        Assert.Null(Find("PauseText"));
+        Assert.Equal("pause", Find("Pause").GetComponent<UnityEngine.UI.Image>().overrideSprite.name);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

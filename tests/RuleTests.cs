@@ -34,18 +34,18 @@ public class RuleTests : Session
     }
 
     [Fact]
-    public void AchievementsUnlockOnlyAtTheExactScores()
+    public void AchievementsUnlockAsTheScorePassesEachThreshold()
     {
         ToRound();
         var unlocks = new Dictionary<int, string> { [500] = "SKILLED", [1000] = "PROFICIENT", [1500] = "ADVANCED", [2000] = "EXPERT", [2500] = "MASTER" };
         foreach (var unlock in unlocks)
         {
-            gameManager.scoreValue = unlock.Key - 1;
-            Tap(Spawn("Ant1", 0, 0));
+            gameManager.scoreValue = unlock.Key - 5;
+            Tap(Spawn("Ant3", 0, 0));
             Assert.Equal(1, Logged("Achievement ACHIEVEMENT_" + unlock.Value + "_ID: True"));
         }
-        gameManager.scoreValue = 495;
-        Tap(Spawn("Ant3", 0, 0));
+        gameManager.scoreValue = 600;
+        Tap(Spawn("Ant1", 0, 0));
         Assert.Equal(5, EngineHost.log.Count(l => l.StartsWith("Achievement ")));
     }
 

@@ -163,6 +163,7 @@ namespace UnityEngine
             error = "no network";
             Debug.Log("request " + url + ": " + error);
         }
+        public void Dispose() { }
     }
 
     public class WaitForSeconds
