@@ -59,7 +59,7 @@ public class gameManager : MonoBehaviour {
     /// <summary>
     /// Counts gameover() starts, so the advert is requested only on the first one.
     /// </summary>
-    private int i;
+    private int gameoverCount;
 
     void Awake()
     {
@@ -72,7 +72,7 @@ public class gameManager : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
-        i = 0;
+        gameoverCount = 0;
         // The advert host is loaded from Resources and renamed so it is not left with the
         // "(Clone)" suffix.
         GameObject go = (GameObject)Instantiate(Resources.Load<GameObject>("GoogleAdd"));
@@ -454,8 +454,8 @@ public class gameManager : MonoBehaviour {
     /// </summary>
     IEnumerator gameover()
     {
-        i = i + 1;
-        if (i == 1)
+        gameoverCount = gameoverCount + 1;
+        if (gameoverCount == 1)
         {
             StartCoroutine(LoadAdd());
         }
@@ -491,8 +491,8 @@ public class gameManager : MonoBehaviour {
         // Death effects are collected now but destroyed only after the wait below, so they finish
         // showing.
         GameObject[] deadAnt = GameObject.FindGameObjectsWithTag("dieAnt");
-        GameObject[] dieAnt = GameObject.FindGameObjectsWithTag("Ant1");
-        foreach (GameObject del in dieAnt)
+        GameObject[] dieAnt0 = GameObject.FindGameObjectsWithTag("Ant1");
+        foreach (GameObject del in dieAnt0)
         {
             Destroy(del);
         }
