@@ -1,5 +1,5 @@
 /// <summary>
-/// Id strings match the literals passed to UnlockAchievement in gameManager.
+/// Play Games ids of the achievements and the leaderboard.
 /// </summary>
 public static class GPGSIds
 {

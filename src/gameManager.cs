@@ -418,23 +418,23 @@ public class gameManager : MonoBehaviour {
         Debug.Log("Current:" + level);
         if (level >= 500 && level < 510)
         {
-            GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_SKILLED_ID");
+            GoogleServiceCall.instance.UnlockAchievement(GPGSIds.achievement_skilled);
         }
         else if (level >= 1000 && level < 1010)
         {
-            GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_PROFICIENT_ID");
+            GoogleServiceCall.instance.UnlockAchievement(GPGSIds.achievement_proficient);
         }
         else if (level >= 1500 && level < 1510)
         {
-            GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_ADVANCED_ID");
+            GoogleServiceCall.instance.UnlockAchievement(GPGSIds.achievement_advanced);
         }
         else if (level >= 2000 && level < 2010)
         {
-            GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_EXPERT_ID");
+            GoogleServiceCall.instance.UnlockAchievement(GPGSIds.achievement_expert);
         }
         else if (level >= 2500 && level < 2510)
         {
-            GoogleServiceCall.instance.UnlockAchievement("ACHIEVEMENT_MASTER_ID");
+            GoogleServiceCall.instance.UnlockAchievement(GPGSIds.achievement_master);
         }
     }
     
