@@ -40,8 +40,6 @@ public class antSpawner : MonoBehaviour {
 		overBonusTimeText.SetActive (false);
 		timer = Delaytimer;
 		bonusTimeText.SetActive (false);
-		Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
 	}
 	void Update () 
 	{

@@ -75,7 +75,7 @@ public class gameManager : MonoBehaviour {
         gameoverCount = 0;
         // The advert host is loaded from Resources and renamed so it is not left with the
         // "(Clone)" suffix.
-        GameObject go = (GameObject)Instantiate(Resources.Load<GameObject>("GoogleAdd"));
+        GameObject go = Instantiate(Resources.Load<GameObject>("GoogleAdd"));
         go.name = "GoogleAdd";
         timer = Delaytimer;
         // scoreValue is static and outlives a scene reload, so each round must reset it here.
